@@ -1,0 +1,7 @@
+using System.IO;
+
+namespace TaHoGen {
+    public interface ITextGenerator {
+        void Generate(TextWriter writer);
+    }
+}

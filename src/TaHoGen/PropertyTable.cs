@@ -1,0 +1,6 @@
+using System.Collections;
+
+namespace TaHoGen {
+    public class PropertyTable : Hashtable {
+    }
+}
