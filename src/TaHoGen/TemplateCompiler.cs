@@ -16,7 +16,7 @@ namespace TaHoGen {
                 source += (part.StartsWith("=") ? "writer.Write(" + part.Substring(1) + ");" : part) + "\n";
             }
             MemoryStream stream = new MemoryStream();
-            bool compiled = CSharpCompilation.Create("Template", new[] { CSharpSyntaxTree.ParseText(source + "}}") },
+            bool compiled = CSharpCompilation.Create("Template", new SyntaxTree[] { CSharpSyntaxTree.ParseText(source + "}}") },
                 ((string)AppContext.GetData("TRUSTED_PLATFORM_ASSEMBLIES")).Split(Path.PathSeparator).Select(path => MetadataReference.CreateFromFile(path)),
                 new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary)).Emit(stream).Success;
             return compiled ? Assembly.Load(stream.ToArray()) : null;
