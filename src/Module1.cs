@@ -17,6 +17,7 @@ namespace VBSample {
             Assembly templateAssembly;
             Type templateType;
             string templateText = reader.ReadToEnd();
+            reader.Close();
             templateAssembly = TemplateCompiler.Compile(templateText);
             if (templateAssembly == null) {
                 Console.WriteLine("Template Compilation Failed!");
