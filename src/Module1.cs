@@ -30,9 +30,7 @@ namespace VBSample {
                 properties["Name"] = "MyProperty";
                 properties["ReadOnly"] = false;
 
-                object[] args = new object[1];
-                args[0] = properties;
-                constructorArgs = args;
+                constructorArgs = new object[] { properties };
 
                 generator = (ITextGenerator)Activator.CreateInstance(templateType, constructorArgs);
                 Debug.Assert(generator != null);
